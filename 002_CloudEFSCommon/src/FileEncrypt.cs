@@ -215,7 +215,7 @@ namespace CloudEFSCommon
                     {
                         string dicsContent = encrypt.DicsEncrypt2Str(dics, _localpwd);
                      MemoryStream dicms=new MemoryStream(Encoding.UTF8.GetBytes(dicsContent));
-                      Task<Msg> sendf= Common.SendDics(new FileUploadMessage()
+                      Task<Msg> sendf= Common._wcf.SendDics(new FileUploadMessage()
                             {
                                 FileData = dicms,
                                 DataLength = (int) dicms.Length,

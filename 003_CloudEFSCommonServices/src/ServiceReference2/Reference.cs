@@ -133,6 +133,25 @@ namespace CloudEFSCommonServices.ServiceReference2 {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="Msg", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public class Msg {
+        
+        /// <remarks/>
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
+        public int Status;
+        
+        public Msg() {
+        }
+        
+        public Msg(int Status) {
+            this.Status = Status;
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ServiceReference2.IUserUpOrDownload")]
     public interface IUserUpOrDownload {
         
