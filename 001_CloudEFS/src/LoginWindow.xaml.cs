@@ -122,7 +122,7 @@ namespace CloudEFS
             byte[] pwd = null;
             if (_isEncrypt) //在config里取到了，需要本地解密
             {
-                var orginpwd = _encryptservice.BytesDecrypt2Str(Encoding.ASCII.GetBytes(Model.Password),Model.LocalSafePwd);
+                var orginpwd = _encryptservice.BytesDecrypt2Str(Convert.FromBase64String(Model.Password),Model.LocalSafePwd);
                 if (orginpwd.Length > 6)
                 {
                     // A wrong local code yields a mismatching suffix, so an encrypted empty
@@ -205,7 +205,7 @@ namespace CloudEFS
         {
             if (_isEncrypt)
             {
-                var orginpwd = _encryptservice.BytesDecrypt2Str(Encoding.ASCII.GetBytes(Model.Password),Model.LocalSafePwd);
+                var orginpwd = _encryptservice.BytesDecrypt2Str(Convert.FromBase64String(Model.Password),Model.LocalSafePwd);
                 if (orginpwd.Length > 6)
                 {
                     return orginpwd.Substring(0, orginpwd.Length - 6);
@@ -237,7 +237,7 @@ namespace CloudEFS
                 else
                 {
                     dic.Add("pwd",
-                        Encoding.ASCII.GetString(_encryptservice.StrEncrypt2Bytes(Model.Password+Model.LocalSafePwd, Model.LocalSafePwd)));
+                        Convert.ToBase64String(_encryptservice.StrEncrypt2Bytes(Model.Password+Model.LocalSafePwd, Model.LocalSafePwd)));
                 }
             }
             else
