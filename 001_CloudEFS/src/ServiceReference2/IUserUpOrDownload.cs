@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+using CloudEFSCommonServices.ServiceReference2;
+
 namespace CloudEFS.ServiceReference2 {
     
     
