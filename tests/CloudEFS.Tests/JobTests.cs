@@ -92,5 +92,20 @@ namespace CloudEFS.Tests
             Assert.False(fileEncrypt.CheckExist(model.EncryptFilePath, decryptedDir, out msg));
             Assert.Equal("该文件解密信息不存在！", msg);
         }
+
+        [Fact]
+        public void Encrypt_RefusesATooSmallFileAndATokenTheServerDoesNotKnow()
+        {
+            string token;
+            Assert.Equal(1, SignIn("secret", Captcha(), out token));
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName + Path.DirectorySeparatorChar;
+            File.WriteAllBytes(dir + "small.txt", new byte[31]);
+            File.WriteAllBytes(dir + "large.txt", new byte[300]);
+            var model = new FileViewModel {EncryptFilePath = dir + "large.txt", EncryptFile2Path = dir, EncryptFileName = "stored.dat"};
+
+            Assert.Equal(-2, new FileEncrypt("tester", token, "654321", new string[0]).Encrypt(dir + "small.txt", model));
+            Assert.Equal(-2, new FileEncrypt("tester", token + "x", "654321", new string[0]).Encrypt(dir + "large.txt", model));
+            Assert.Equal(1, Common._wcf.CheckFileName("tester", "stored.dat"));
+        }
     }
 }
