@@ -13,9 +13,10 @@ namespace CloudEFSServer
     internal static class Program
     {
         /// <summary>
-        /// Hosts both contracts under the base address of App.config, on basicHttpBinding set like
-        /// the client's (streamed, large messages), with the users of users.txt beside the exe,
-        /// until the process is stopped.
+        /// Hosts each contract in its own ServiceHost, over the one service object, under the base
+        /// address of App.config, on basicHttpBinding set like the client's (streamed, large
+        /// messages), with the users of users.txt beside the exe, until the process is stopped.
+        /// Mono answers only the first endpoint of a host that carries both.
         /// </summary>
         private static void Main()
         {
@@ -26,14 +27,19 @@ namespace CloudEFSServer
                 MaxReceivedMessageSize = int.MaxValue,
                 MaxBufferSize = int.MaxValue
             };
-            using (var host = new ServiceHost(service, new Uri(ConfigurationManager.AppSettings["baseaddress"])))
+            var baseAddress = ConfigurationManager.AppSettings["baseaddress"];
+            using (var loginHost = new ServiceHost(service, new Uri(baseAddress + "UserLogin")))
+            using (var fileHost = new ServiceHost(service, new Uri(baseAddress + "UserUpOrDownload")))
             {
-                host.AddServiceEndpoint(typeof(IUserLogin), binding, "UserLogin");
-                host.AddServiceEndpoint(typeof(IUserUpOrDownload), binding, "UserUpOrDownload");
-                host.Open();
-                foreach (ServiceEndpoint endpoint in host.Description.Endpoints)
+                loginHost.AddServiceEndpoint(typeof(IUserLogin), binding, "");
+                fileHost.AddServiceEndpoint(typeof(IUserUpOrDownload), binding, "");
+                foreach (var host in new[] { loginHost, fileHost })
                 {
-                    Console.WriteLine("正在监听：" + endpoint.Address.Uri);
+                    host.Open();
+                    foreach (ServiceEndpoint endpoint in host.Description.Endpoints)
+                    {
+                        Console.WriteLine("正在监听：" + endpoint.Address.Uri);
+                    }
                 }
                 Console.WriteLine("按 Ctrl+C 停止。");
                 Thread.Sleep(Timeout.Infinite);
