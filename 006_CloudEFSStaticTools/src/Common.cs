@@ -69,17 +69,16 @@ namespace CloudEFSStaticTools
         }
 
         /// <summary>
-        /// Each character is one byte in UTF-8.
+        /// Letters and figures, the digits of Converter: each character is one byte in UTF-8.
         /// </summary>
         public static string GetRandStrings(int count)
         {
-            const string chars = "0123456789abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ";
             var sb = new StringBuilder(count);
             lock (Rand)
             {
                 for (int i = 0; i < count; i++)
                 {
-                    sb.Append(chars[Rand.Next(chars.Length)]);
+                    sb.Append(Converter.Digits[Rand.Next(Converter.Digits.Length)]);
                 }
             }
             return sb.ToString();

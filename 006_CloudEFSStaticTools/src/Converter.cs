@@ -8,7 +8,7 @@ namespace CloudEFSStaticTools
     /// </summary>
     public static class Converter
     {
-        private const string Digits = "0123456789abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ";
+        internal const string Digits = "0123456789abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
         public static string Decimal2Str(decimal number)
         {
