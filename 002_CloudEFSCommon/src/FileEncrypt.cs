@@ -59,6 +59,11 @@ namespace CloudEFSCommon
 
         private List<Dictionary<int, int>> GetDicsAndFileInfo(string fileName, out string decryptedName,out int pieceSize, out int fillCount)
         {
+            decryptedName = null;
+            pieceSize = 0;
+            fillCount = 0;
+            try
+            {
                 Task<FileDownloadData> downloadf = Common._wcf.GetDics(new FileDownloadMessage()
                     {
                         SaveName = fileName,
@@ -78,6 +83,12 @@ namespace CloudEFSCommon
             pieceSize = downloadf.Result.PieceSize;
             fillCount = downloadf.Result.FillCount;
             return dics;
+            }
+            catch (Exception)
+            {
+                // A failed call, or an answer with no dictionaries, leaves Decrypt nothing to use.
+                return null;
+            }
         }
 
         public int Decrypt(string fileName, FileViewModel model, out string msg)
@@ -213,6 +224,8 @@ namespace CloudEFSCommon
             
                 Thread send = new Thread(()=>
                     {
+                    try
+                    {
                         string dicsContent = encrypt.DicsEncrypt2Str(dics, _localpwd);
                      MemoryStream dicms=new MemoryStream(Encoding.UTF8.GetBytes(dicsContent));
                       Task<Msg> sendf= Common._wcf.SendDics(new FileUploadMessage()
@@ -240,7 +253,12 @@ namespace CloudEFSCommon
                             return;
                         }
                     sendsuccess = -1;
-
+                    }
+                    catch (Exception)
+                    {
+                        // A failed or timed-out call must not end the program from this thread.
+                        sendsuccess = -1;
+                    }
                 });
                 send.Start();
 

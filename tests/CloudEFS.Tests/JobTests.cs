@@ -91,6 +91,11 @@ namespace CloudEFS.Tests
             Assert.Equal("文件名已存在！", msg);
             Assert.False(fileEncrypt.CheckExist(model.EncryptFilePath, decryptedDir, out msg));
             Assert.Equal("该文件解密信息不存在！", msg);
+
+            // A server that cannot be reached: every service call throws.
+            Common._wcf = new ServiceWCF(null);
+            Assert.Equal(-1, fileEncrypt.Decrypt("stored.dat", model, out msg));
+            Assert.Equal("未能成功获取解密信息！", msg);
         }
 
         [Fact]
