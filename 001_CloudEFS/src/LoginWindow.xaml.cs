@@ -137,6 +137,10 @@ namespace CloudEFS
                         pwd = _encryptservice.StrEncrypt2Bytes(orginpwd.Substring(0,orginpwd.Length - 6), Model.LocalSafePwd);
                     }
                 }
+                else
+                {
+                    pwd = _encryptservice.StrEncrypt2Bytes("", Model.LocalSafePwd);
+                }
             }
             else //跳过密文解密，直接本地加密
             {
@@ -152,6 +156,7 @@ namespace CloudEFS
             {
                 Process.Start(new ProcessStartInfo(Common.Local + "CloudEFSUpdate.exe"));
                 Application.Current.Shutdown();
+                return;
             }
             // PlayLoginAnimation disables the button until HideLoginGrid, so Enter and clicks
             // cannot submit twice.
@@ -163,6 +168,14 @@ namespace CloudEFS
                     Common._wcf.Login(Model.UserName, TryGetPwdFromAppSettingsByLocal(),Model.ValidateCode)
                        .ContinueWith(t => Dispatcher.Invoke(delegate
                         {
+                            // A failed call is handled like an unknown status, so the form does not
+                            // stay locked behind the loading grid.
+                            if (t.IsFaulted)
+                            {
+                                RefreshValidateImg();
+                                HideLoginGrid();
+                                return;
+                            }
                             // 1 means success, -1 a wrong captcha, and -2 or -3 bad credentials.
                             // Any other status only refreshes the captcha, with no message.
                             if (t.Result.Status == 1)
