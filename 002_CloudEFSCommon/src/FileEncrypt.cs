@@ -110,7 +110,7 @@ namespace CloudEFSCommon
                     model.Progress = 100;
                     return -1;
                 }
-                using (FileStream fs = new FileStream(model.DecryptFilePath,FileMode.Open))
+                using (FileStream fs = new FileStream(model.DecryptFilePath,FileMode.Open,FileAccess.Read))
                 {
 
 
@@ -205,7 +205,7 @@ namespace CloudEFSCommon
         public int Encrypt(string path, FileViewModel model)
         {
             int sendsuccess = 0;
-            using (FileStream fs=new FileStream(path,FileMode.Open))
+            using (FileStream fs=new FileStream(path,FileMode.Open,FileAccess.Read))
             {
                 long length;
                 int pieceSize;
