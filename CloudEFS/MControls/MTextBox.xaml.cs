@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 namespace CloudEFS.MControls
 {
     /// <summary>
-    /// Mtextbox.xaml 的交互逻辑
+    /// MTextBox.xaml 的交互逻辑
     /// </summary>
     public partial class MTextBox : UserControl
     {

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 namespace CloudEFS.MControls
 {
     /// <summary>
-    /// Mpasswordbox.xaml 的交互逻辑
+    /// MPasswordBox.xaml 的交互逻辑
     /// </summary>
     public  partial class MPasswordBox : UserControl
     {

@@ -4,7 +4,7 @@ using System.Windows.Input;
 namespace CloudEFS.MControls
 {
     /// <summary>
-    /// Mmessagebox.xaml 的交互逻辑
+    /// MMessagebox.xaml 的交互逻辑
     /// </summary>
     public  partial class MMessagebox : Window
     {
