@@ -11,11 +11,11 @@ namespace CloudEFS.MControls
             InitializeComponent();
         }
 
-        public static readonly DependencyProperty MyPropertyProperty =
+        public static readonly DependencyProperty BtnContentProperty =
             DependencyProperty.Register("BtnContent", typeof(string), typeof(MButton), new
             FrameworkPropertyMetadata(string.Empty));
 
-        public static readonly DependencyProperty MyPropertyProperty2 =
+        public static readonly DependencyProperty BtnBgProperty =
             DependencyProperty.Register("BtnBg", typeof(Brush), typeof(MButton), new
             FrameworkPropertyMetadata(Brushes.LightSkyBlue));
 
@@ -27,14 +27,14 @@ namespace CloudEFS.MControls
 
         public string BtnContent
         {
-            get { return (string)GetValue(MyPropertyProperty); }
-            set { SetValue(MyPropertyProperty, value); }
+            get { return (string)GetValue(BtnContentProperty); }
+            set { SetValue(BtnContentProperty, value); }
         }
 
         public Brush BtnBg
         {
-            get { return (Brush)GetValue(MyPropertyProperty2); }
-            set { SetValue(MyPropertyProperty2, value); }
+            get { return (Brush)GetValue(BtnBgProperty); }
+            set { SetValue(BtnBgProperty, value); }
         }
 
         public event RoutedEventHandler BtnClick

@@ -21,13 +21,13 @@ namespace CloudEFS.MControls
         /// Registered as "LabelTxt"; the wrapper below and the XAML binding use that name, so they
         /// must be renamed together.
         /// </summary>
-        public static readonly DependencyProperty MyPropertyProperty =
+        public static readonly DependencyProperty LabelTxtProperty =
         DependencyProperty.Register("LabelTxt", typeof(string), typeof(MMessagebox), new FrameworkPropertyMetadata(string.Empty));
  
         public string LabelTxt
         {
-            get { return (string)GetValue(MyPropertyProperty); }
-            set { SetValue(MyPropertyProperty, value); }
+            get { return (string)GetValue(LabelTxtProperty); }
+            set { SetValue(LabelTxtProperty, value); }
         }
 
         /// <summary>

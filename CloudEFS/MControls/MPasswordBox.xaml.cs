@@ -15,11 +15,11 @@ namespace CloudEFS.MControls
             InitializeComponent();
         }
 
-        public static readonly DependencyProperty MyPropertyProperty1 =
+        public static readonly DependencyProperty PwdContentProperty =
         DependencyProperty.Register("PwdContent", typeof(string), typeof(MPasswordBox), new
         FrameworkPropertyMetadata(string.Empty));
 
-        public static readonly DependencyProperty MyPropertyProperty2 =
+        public static readonly DependencyProperty m_MaxLengthProperty =
           DependencyProperty.Register("m_MaxLength", typeof(int), typeof(MPasswordBox));
 
         /// <summary>
@@ -29,16 +29,16 @@ namespace CloudEFS.MControls
         [DefaultValue(4)]
         public int m_MaxLength
         {
-            get { return (int)GetValue(MyPropertyProperty2); }
-            set { SetValue(MyPropertyProperty2, value); }
+            get { return (int)GetValue(m_MaxLengthProperty); }
+            set { SetValue(m_MaxLengthProperty, value); }
         }
 
         public bool IsNum { get; set; }
 
         public string PwdContent
         {
-            get { return (string)GetValue(MyPropertyProperty1); }
-            set { SetValue(MyPropertyProperty1, value); }
+            get { return (string)GetValue(PwdContentProperty); }
+            set { SetValue(PwdContentProperty, value); }
         }
        
 

@@ -11,14 +11,14 @@ namespace CloudEFS.MControls
         /// The XAML caption binds to "LabelContent", so the registered name must stay in step with
         /// it.
         /// </summary>
-        public static readonly DependencyProperty MyPropertyProperty =
+        public static readonly DependencyProperty LabelContentProperty =
             DependencyProperty.Register("LabelContent", typeof(string), typeof(MShelterGrid), new
             FrameworkPropertyMetadata(string.Empty));
 
         public string LabelContent
         {
-            get { return (string)GetValue(MyPropertyProperty); }
-            set { SetValue(MyPropertyProperty, value); }
+            get { return (string)GetValue(LabelContentProperty); }
+            set { SetValue(LabelContentProperty, value); }
         }
         public MShelterGrid()
         {

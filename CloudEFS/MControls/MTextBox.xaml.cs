@@ -19,14 +19,14 @@ namespace CloudEFS.MControls
             InitializeComponent();
         }
 
-        public  static readonly DependencyProperty MyPropertyProperty =
+        public  static readonly DependencyProperty TextContentProperty =
                     DependencyProperty.Register("TextContent", typeof(string), typeof(MTextBox), new
                     FrameworkPropertyMetadata(string.Empty));
  
         /// <summary>
         /// Defaults to true, so focusing the box selects its text unless this is set false.
         /// </summary>
-        public static readonly DependencyProperty MyPropertyProperty3 =
+        public static readonly DependencyProperty IsSelectAllProperty =
          DependencyProperty.Register("IsSelectAll", typeof(bool), typeof(MTextBox), new
          FrameworkPropertyMetadata(true));
 
@@ -34,7 +34,7 @@ namespace CloudEFS.MControls
         /// Registered without a default, so it starts at 0, which TextBox treats as no length
         /// limit.
         /// </summary>
-        public static readonly DependencyProperty MyPropertyProperty2 =
+        public static readonly DependencyProperty m_MaxLengthProperty =
            DependencyProperty.Register("m_MaxLength", typeof(int), typeof(MTextBox));
         /// <summary>
         /// Bound two-way with UpdateSourceTrigger=PropertyChanged, so this updates on every
@@ -42,19 +42,19 @@ namespace CloudEFS.MControls
         /// </summary>
         public string TextContent
         {
-            get { return (string)GetValue(MyPropertyProperty); }
-            set { SetValue(MyPropertyProperty, value); }
+            get { return (string)GetValue(TextContentProperty); }
+            set { SetValue(TextContentProperty, value); }
         }
 
         public bool IsSelectAll
         {
-            get { return (bool)GetValue(MyPropertyProperty3); }
-            set { SetValue(MyPropertyProperty3, value); }
+            get { return (bool)GetValue(IsSelectAllProperty); }
+            set { SetValue(IsSelectAllProperty, value); }
         }
         public int m_MaxLength
         {
-            get { return (int)GetValue(MyPropertyProperty2); }
-            set { SetValue(MyPropertyProperty2, value); }
+            get { return (int)GetValue(m_MaxLengthProperty); }
+            set { SetValue(m_MaxLengthProperty, value); }
         }
 
 
