@@ -44,7 +44,7 @@ namespace CloudEFSCommon
             StringBuilder sb = new StringBuilder();
             foreach (Dictionary<int, int> dic in dics)
             {
-                sb.Append("<0"+","+dic.Count+ ">");
+                sb.Append("<0," + dic.Count + ">");
                 for (int i = 0; i < dic.Count; i++)
                 {
                     int indexForMD5 = i % 32;

@@ -42,8 +42,7 @@ namespace CloudEFSCommon
                        msg = "请选择正确的解密后的文件存储路径！";
                        return false;
                    }
-                int saved;
-                      saved = Common._wcf.CheckDecryptFileName(_username, Path.GetFileName(filePath));
+                int saved = Common._wcf.CheckDecryptFileName(_username, Path.GetFileName(filePath));
             switch (saved)
             {
                 case -1:
@@ -122,10 +121,10 @@ namespace CloudEFSCommon
                            fs2.Seek(i*128*1024*1024, SeekOrigin.Begin);
                             byte[] bs = new byte[dics[i].Count*pieceSize];
                             int startindex = 0;
-                            int g;
-                            while ((g = fs.Read(bs, startindex, bs.Length - startindex)) != 0)
+                            int read;
+                            while ((read = fs.Read(bs, startindex, bs.Length - startindex)) != 0)
                             {
-                                startindex += g;
+                                startindex += read;
                             }
                             for (int j = 0; j < dics[i].Count; j++)
                             {
@@ -165,9 +164,9 @@ namespace CloudEFSCommon
                 return false;
             }
             bool inForbidNames = false;
-            foreach (string rnName in _forbidFileNames)
+            foreach (string forbidName in _forbidFileNames)
             {
-                if (rnName==fileName.ToLower())
+                if (forbidName==fileName.ToLower())
                 {
                     inForbidNames = true;
                     break;
@@ -178,15 +177,14 @@ namespace CloudEFSCommon
                 msg = "不允许使用此加密文件名！";
                 return false;
             }
-             System.Text.RegularExpressions.Regex ex = new Regex(".+\\.\\w+");
-            if (!ex.IsMatch(fileName))
+             Regex regex = new Regex(".+\\.\\w+");
+            if (!regex.IsMatch(fileName))
             {
                 msg = "请输入正确的文件扩展名！";
                 return false;
             }
 
-            int saved;
-                saved = Common._wcf.CheckFileName(_username, fileName);
+            int saved = Common._wcf.CheckFileName(_username, fileName);
             switch (saved)
             {
                 case -1:
@@ -212,7 +210,7 @@ namespace CloudEFSCommon
                 int fillcount;
                 int dicCount;
                 int []pieceNums;
-                int flag=InitEncyptInfo(fs, out length, out pieceSize, out fillcount, out dicCount, out pieceNums);
+                int flag=InitEncryptInfo(fs, out length, out pieceSize, out fillcount, out dicCount, out pieceNums);
                 if (flag != 1)
                 {
                     model.Progress = 100;
@@ -282,16 +280,16 @@ namespace CloudEFSCommon
                         }
                      
                         int startindex = 0;
-                        int g;
-                        while ((g = fs.Read(bs, startindex, bs.Length - startindex)) != 0)
+                        int read;
+                        while ((read = fs.Read(bs, startindex, bs.Length - startindex)) != 0)
                         {
-                           startindex += g;
+                           startindex += read;
                         }
                         if (i == dics.Count - 1)
                         {
                             for (int j = dics[i].Count*pieceSize - fillcount; j < dics[i].Count*pieceSize; j++)
                             {
-                                bs[j] = (byte)Convert.ToChar("#");
+                                bs[j] = (byte)'#';
                             }
                         }
                         for (int j = 0; j < dic.Count; j++)
@@ -316,7 +314,7 @@ namespace CloudEFSCommon
             return -1;
         }
 
-        public int GetSolutionSize(long length)
+        public int GetPieceSize(long length)
         {
             int piecesize=0;
             if (length < 32)
@@ -357,11 +355,11 @@ namespace CloudEFSCommon
             }
            return piecesize; 
         }
-        private int InitEncyptInfo(FileStream fs, out long length, out int pieceSize, out int fillcount, out int dicCount, out int[] pieceNums)
+        private int InitEncryptInfo(FileStream fs, out long length, out int pieceSize, out int fillcount, out int dicCount, out int[] pieceNums)
         {
             length = fs.Length;
             
-              pieceSize=GetSolutionSize(length);
+              pieceSize=GetPieceSize(length);
             if (pieceSize == 0)
             {
                 fillcount = 0;

@@ -37,14 +37,14 @@ namespace CloudEFSCommon
 
         public async Task<UserLoginOutput> Login(string username,byte[] pwd,string validatecode)
         {
-           var usetLoginInput = new UserLoginInput()
+           var userLoginInput = new UserLoginInput()
                 {
                     UserName = username,
                     Password =pwd,
                     ValidateCode = validatecode,
-                    ClientId = CloudEFSStaticTools.Common.ClientId
+                    ClientId = Common.ClientId
                 };
-            return await _userLoginClient.LoginAsync(usetLoginInput);
+            return await _userLoginClient.LoginAsync(userLoginInput);
         }
 
         public async Task<Msg> SendDics(FileUploadMessage fileUploadMessage)

@@ -40,9 +40,9 @@ namespace CloudEFS.Tests
         [InlineData(1024 * 1024 * 64L, 4096)]
         [InlineData(1024 * 1024 * 2047L, 4096)]
         [InlineData(1024 * 1024 * 2047L + 1, 0)]
-        public void GetSolutionSize_ChoosesThePieceSizeByLength(long length, int pieceSize)
+        public void GetPieceSize_ChoosesThePieceSizeByLength(long length, int pieceSize)
         {
-            Assert.Equal(pieceSize, new FileEncrypt("user", "token", "654321", new string[0]).GetSolutionSize(length));
+            Assert.Equal(pieceSize, new FileEncrypt("user", "token", "654321", new string[0]).GetPieceSize(length));
         }
     }
 }
