@@ -35,14 +35,12 @@ namespace CloudEFS
                 (IEncrypt)
                     Assembly.Load("CloudEFSCommon").CreateInstance("CloudEFSCommon.Encrypt", false);
             Model = new ViewModel();
-            string temp = Common.GetAppSettings("saveusername");
-            if (temp == "true")
+            if (Common.GetAppSettings("saveusername") == "true")
             {
                 Model.SaveUserName = true;
                 Model.UserName = Common.GetAppSettings("username");
             }
-            temp = Common.GetAppSettings("savepwd");
-            if (temp == "true")
+            if (Common.GetAppSettings("savepwd") == "true")
             {
                 _isEncrypt = true;
                 Model.SavePwd = true;
@@ -55,10 +53,10 @@ namespace CloudEFS
             DataContext = Model;
             // The brush is created once and bound before the captcha arrives. Refreshes only swap
             // its ImageSource.
-            var temp2 = new ImageBrush();
-            temp2.Stretch = Stretch.Fill;
-            temp2.Opacity = 0.9;
-            Model.ValidateImg = temp2;
+            var validateImg = new ImageBrush();
+            validateImg.Stretch = Stretch.Fill;
+            validateImg.Opacity = 0.9;
+            Model.ValidateImg = validateImg;
             // ContinueWith runs off the UI thread, so the bitmap is built through the Dispatcher.
             Common._wcf.GetValidateTask().ContinueWith(t => Dispatcher.Invoke(delegate
             {
@@ -84,32 +82,32 @@ namespace CloudEFS
         /// </summary>
         public int Check()
         {
-            var b = 1;
+            var result = 1;
             if (string.IsNullOrEmpty(Model.UserName))
             {
-                b = -1;
+                result = -1;
                 ShowMMessagebox("请输入用户名！");
                 UserNameBox1.TextBox1.Focus();
             }
             else if (string.IsNullOrEmpty(Model.Password))
             {
-                b = -1;
+                result = -1;
                 ShowMMessagebox("请输入密码！");
                 PasswordBox1.PasswordBox.Focus();
             }
             else if (string.IsNullOrEmpty(Model.LocalSafePwd))
             {
-                b = -1;
+                result = -1;
                 ShowMMessagebox("请输入本地安全码！");
                 LocalPwdBox1.PasswordBox.Focus();
             }
             else if (string.IsNullOrEmpty(Model.ValidateCode))
             {
-                b = -1;
+                result = -1;
                 ShowMMessagebox("请输入验证码！");
                 ValidateBox1.TextBox1.Focus();
             }
-            return b;
+            return result;
         }
 
         /// <summary>
@@ -122,19 +120,18 @@ namespace CloudEFS
             byte[] pwd = null;
             if (_isEncrypt) //在config里取到了，需要本地解密
             {
-                var orginpwd = _encryptservice.BytesDecrypt2Str(Convert.FromBase64String(Model.Password),Model.LocalSafePwd);
-                if (orginpwd.Length > 6)
+                var originPwd = _encryptservice.BytesDecrypt2Str(Convert.FromBase64String(Model.Password),Model.LocalSafePwd);
+                if (originPwd.Length > 6)
                 {
                     // A wrong local code yields a mismatching suffix, so an encrypted empty
                     // password is sent and the server rejects it.
-                    if (orginpwd.Substring(orginpwd.Length - 6, 6) != Model.LocalSafePwd)
+                    if (originPwd.Substring(originPwd.Length - 6, 6) != Model.LocalSafePwd)
                     {
-                        orginpwd = "";
-                        pwd = _encryptservice.StrEncrypt2Bytes(orginpwd, Model.LocalSafePwd);
+                        pwd = _encryptservice.StrEncrypt2Bytes("", Model.LocalSafePwd);
                     }
                     else
                     {
-                        pwd = _encryptservice.StrEncrypt2Bytes(orginpwd.Substring(0,orginpwd.Length - 6), Model.LocalSafePwd);
+                        pwd = _encryptservice.StrEncrypt2Bytes(originPwd.Substring(0,originPwd.Length - 6), Model.LocalSafePwd);
                     }
                 }
                 else
@@ -181,10 +178,9 @@ namespace CloudEFS
                             if (t.Result.Status == 1)
                             {
                                 SetAppSettings();
-                                var temptoken = _encryptservice.BytesDecrypt2Str(t.Result.Token,Model.LocalSafePwd);
                                 // Every property must be a string, because MainWindow casts each
                                 // value to string when building its dictionary.
-                                Tag = new { Token = temptoken, UserName = Model.UserName, Pwd = ConvertPwd() ,LocalPwd = Model.LocalSafePwd};
+                                Tag = new { Token = _encryptservice.BytesDecrypt2Str(t.Result.Token,Model.LocalSafePwd), UserName = Model.UserName, Pwd = ConvertPwd() ,LocalPwd = Model.LocalSafePwd};
                                 HideLoginGrid();
                                 ShowMMessagebox("登录成功！");
                                 DialogResult = true;
@@ -218,10 +214,10 @@ namespace CloudEFS
         {
             if (_isEncrypt)
             {
-                var orginpwd = _encryptservice.BytesDecrypt2Str(Convert.FromBase64String(Model.Password),Model.LocalSafePwd);
-                if (orginpwd.Length > 6)
+                var originPwd = _encryptservice.BytesDecrypt2Str(Convert.FromBase64String(Model.Password),Model.LocalSafePwd);
+                if (originPwd.Length > 6)
                 {
-                    return orginpwd.Substring(0, orginpwd.Length - 6);
+                    return originPwd.Substring(0, originPwd.Length - 6);
                 }
             }
             return Model.Password;
