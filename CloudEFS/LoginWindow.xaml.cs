@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
-using System.Text;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -121,18 +120,11 @@ namespace CloudEFS
             if (_isEncrypt) //在config里取到了，需要本地解密
             {
                 var originPwd = _encryptservice.BytesDecrypt2Str(Convert.FromBase64String(Model.Password),Model.LocalSafePwd);
-                if (originPwd.Length > 6)
+                // A wrong local code yields a mismatching suffix, or too short a text to hold one,
+                // so an encrypted empty password is sent and the server rejects it.
+                if (originPwd.Length > 6 && originPwd.Substring(originPwd.Length - 6, 6) == Model.LocalSafePwd)
                 {
-                    // A wrong local code yields a mismatching suffix, so an encrypted empty
-                    // password is sent and the server rejects it.
-                    if (originPwd.Substring(originPwd.Length - 6, 6) != Model.LocalSafePwd)
-                    {
-                        pwd = _encryptservice.StrEncrypt2Bytes("", Model.LocalSafePwd);
-                    }
-                    else
-                    {
-                        pwd = _encryptservice.StrEncrypt2Bytes(originPwd.Substring(0,originPwd.Length - 6), Model.LocalSafePwd);
-                    }
+                    pwd = _encryptservice.StrEncrypt2Bytes(originPwd.Substring(0,originPwd.Length - 6), Model.LocalSafePwd);
                 }
                 else
                 {
